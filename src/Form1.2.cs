@@ -105,7 +105,7 @@ namespace PDFSplitMerge
                                     // Append draws over the existing page content, so the text
                                     // sits on top of the page.
                                     XGraphics gfx = XGraphics.FromPdfPage(ppage, XGraphicsPdfPageOptions.Append);
-                                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                                     XSize size = gfx.MeasureString(wmClaim, font);
                                     // The translate, rotate and translate-back sequence rotates
                                     // about the page centre rather than the top-left origin.
@@ -174,14 +174,6 @@ namespace PDFSplitMerge
                                           else
                                           {
                                               securitySettings.PermitExtractContent = false;
-                                          }
-                                          if (checkBoxCopyingAccessibility.Checked)
-                                          {
-                                              securitySettings.PermitAccessibilityExtractContent = true;
-                                          }
-                                          else
-                                          {
-                                              securitySettings.PermitAccessibilityExtractContent = false;
                                           }
                                           if (checkBoxModifying.Checked)
                                           {
@@ -272,7 +264,7 @@ namespace PDFSplitMerge
                                 foreach (PdfPage ppage in newDoc.Pages)
                                 {
                                     XGraphics gfx = XGraphics.FromPdfPage(ppage, XGraphicsPdfPageOptions.Append);
-                                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                                     XSize size = gfx.MeasureString(wmClaim, font);
                                     gfx.TranslateTransform(ppage.Width / 2, ppage.Height / 2);
                                     gfx.RotateTransform(-Math.Atan(ppage.Height / ppage.Width) * 180 / Math.PI);
@@ -321,14 +313,6 @@ namespace PDFSplitMerge
                                           else
                                           {
                                               securitySettings.PermitExtractContent = false;
-                                          }
-                                          if (checkBoxCopyingAccessibility.Checked)
-                                          {
-                                              securitySettings.PermitAccessibilityExtractContent = true;
-                                          }
-                                          else
-                                          {
-                                              securitySettings.PermitAccessibilityExtractContent = false;
                                           }
                                           if (checkBoxModifying.Checked)
                                           {
@@ -448,7 +432,7 @@ namespace PDFSplitMerge
                     foreach (PdfPage ppage in newDoc.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(ppage, XGraphicsPdfPageOptions.Append);
-                        XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(wmClaim, font);
                         gfx.TranslateTransform(ppage.Width / 2, ppage.Height / 2);
                         gfx.RotateTransform(-Math.Atan(ppage.Height / ppage.Width) * 180 / Math.PI);
@@ -497,14 +481,6 @@ namespace PDFSplitMerge
                               else
                               {
                                   securitySettings.PermitExtractContent = false;
-                              }
-                              if (checkBoxCopyingAccessibility.Checked)
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = true;
-                              }
-                              else
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = false;
                               }
                               if (checkBoxModifying.Checked)
                               {
@@ -607,7 +583,7 @@ namespace PDFSplitMerge
                     foreach (PdfPage ppage in newDoc.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(ppage, XGraphicsPdfPageOptions.Append);
-                        XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(wmClaim, font);
                         gfx.TranslateTransform(ppage.Width / 2, ppage.Height / 2);
                         gfx.RotateTransform(-Math.Atan(ppage.Height / ppage.Width) * 180 / Math.PI);
@@ -657,14 +633,6 @@ namespace PDFSplitMerge
                               else
                               {
                                   securitySettings.PermitExtractContent = false;
-                              }
-                              if (checkBoxCopyingAccessibility.Checked)
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = true;
-                              }
-                              else
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = false;
                               }
                               if (checkBoxModifying.Checked)
                               {
@@ -798,7 +766,7 @@ namespace PDFSplitMerge
                     foreach (PdfPage ppage in newDoc.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(ppage, XGraphicsPdfPageOptions.Append);
-                        XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(wmClaim, font);
                         gfx.TranslateTransform(ppage.Width / 2, ppage.Height / 2);
                         gfx.RotateTransform(-Math.Atan(ppage.Height / ppage.Width) * 180 / Math.PI);
@@ -847,14 +815,6 @@ namespace PDFSplitMerge
                               else
                               {
                                   securitySettings.PermitExtractContent = false;
-                              }
-                              if (checkBoxCopyingAccessibility.Checked)
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = true;
-                              }
-                              else
-                              {
-                                  securitySettings.PermitAccessibilityExtractContent = false;
                               }
                               if (checkBoxModifying.Checked)
                               {

@@ -90,7 +90,7 @@ namespace PDFSplitMerge
                 foreach (PdfPage page in document0.Pages)
                 {
                     XGraphics gfx = XGraphics.FromPdfPage(page);
-                    XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                    XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                     XSize size = gfx.MeasureString(strg, font);
                     gfx.TranslateTransform(page.Width / 2, page.Height / 2);
                     // The text is rotated by the angle of the page diagonal, in degrees, so it
@@ -178,7 +178,7 @@ namespace PDFSplitMerge
                     foreach (PdfPage page in document0.Pages)
                     {
                         XGraphics gfx = XGraphics.FromPdfPage(page);
-                        XFont font = new XFont("Georgia", 25, XFontStyle.Bold);
+                        XFont font = new XFont("Georgia", 25, XFontStyleEx.Bold);
                         XSize size = gfx.MeasureString(strg, font);
                         gfx.TranslateTransform(page.Width / 2, page.Height / 2);
                         gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180 / Math.PI);

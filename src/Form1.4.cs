@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using Bookmark;
 using Microsoft.Win32;
 using System.Diagnostics;
-using PdfKit;
-using PDFSplitMerge.Opts;
 
 namespace PDFSplitMerge
 {

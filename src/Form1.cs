@@ -93,7 +93,7 @@ namespace PDFSplitMerge
 				{
 					// Append draws over the existing page content instead of under it.
 					PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-					PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyle.Bold);
+					PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyleEx.Bold);
 					PdfSharp.Drawing.XSize size = gfx.MeasureString(text, font);
 					// The translate, rotate and translate-back sequence turns the drawing around
 					// the page centre rather than the top-left corner.
@@ -173,15 +173,6 @@ namespace PDFSplitMerge
 							securitySettings.PermitExtractContent = false;
 						}
 				
-						if (checkBoxCopyingAccessibility.Checked==true)
-						{
-							securitySettings.PermitAccessibilityExtractContent = true;
-						}
-						else
-						{
-							securitySettings.PermitAccessibilityExtractContent = false;
-						}
-
 						if (checkBoxModifying.Checked==true)
 						{
 							securitySettings.PermitAnnotations = true;
@@ -309,7 +300,7 @@ namespace PDFSplitMerge
 						foreach (PdfSharp.Pdf.PdfPage page in outputdoc.Pages)
 						{
 							PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-							PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyle.Bold);
+							PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyleEx.Bold);
 							PdfSharp.Drawing.XSize size = gfx.MeasureString(text, font);
 							gfx.TranslateTransform(page.Width / 2, page.Height / 2);
 							gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180 / Math.PI);
@@ -367,15 +358,6 @@ namespace PDFSplitMerge
 							securitySettings.PermitExtractContent = false;
 						}
 				
-						if (checkBoxCopyingAccessibility.Checked==true)
-						{
-							securitySettings.PermitAccessibilityExtractContent = true;
-						}
-						else
-						{
-							securitySettings.PermitAccessibilityExtractContent = false;
-						}
-
 						if (checkBoxModifying.Checked==true)
 						{
 							securitySettings.PermitAnnotations = true;
@@ -509,7 +491,7 @@ namespace PDFSplitMerge
 					foreach (PdfSharp.Pdf.PdfPage page in outputdoc.Pages)
 					{
 						PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-						PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyle.Bold);
+						PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyleEx.Bold);
 						PdfSharp.Drawing.XSize size = gfx.MeasureString(text, font);
 						gfx.TranslateTransform(page.Width / 2, page.Height / 2);
 						gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180 / Math.PI);
@@ -567,15 +549,6 @@ namespace PDFSplitMerge
 									securitySettings.PermitExtractContent = false;
 								}
 				
-								if (checkBoxCopyingAccessibility.Checked==true)
-								{
-									securitySettings.PermitAccessibilityExtractContent = true;
-								}
-								else
-								{
-									securitySettings.PermitAccessibilityExtractContent = false;
-								}
-
 								if (checkBoxModifying.Checked==true)
 								{
 									securitySettings.PermitAnnotations = true;
@@ -696,7 +669,7 @@ namespace PDFSplitMerge
 					foreach (PdfSharp.Pdf.PdfPage page in outputdoc.Pages)
 					{
 						PdfSharp.Drawing.XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(page, PdfSharp.Drawing.XGraphicsPdfPageOptions.Append);
-						PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyle.Bold);
+						PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Georgia", 25, PdfSharp.Drawing.XFontStyleEx.Bold);
 						PdfSharp.Drawing.XSize size = gfx.MeasureString(text, font);
 						gfx.TranslateTransform(page.Width / 2, page.Height / 2);
 						gfx.RotateTransform(-Math.Atan(page.Height / page.Width) * 180 / Math.PI);
@@ -754,15 +727,6 @@ namespace PDFSplitMerge
 								securitySettings.PermitExtractContent = false;
 							}
 				
-							if (checkBoxCopyingAccessibility.Checked==true)
-							{
-								securitySettings.PermitAccessibilityExtractContent = true;
-							}
-							else
-							{
-								securitySettings.PermitAccessibilityExtractContent = false;
-							}
-
 							if (checkBoxModifying.Checked==true)
 							{
 								securitySettings.PermitAnnotations = true;
