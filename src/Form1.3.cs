@@ -30,7 +30,7 @@ namespace PDFSplitMerge
             PdfDocument document0 = new PdfDocument();
             try
             {
-                PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, PdfDocumentOpenMode.Modify);
+                PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, PdfDocumentOpenMode.Import);
                 int intPageCount = document1.PageCount;
                 string[] strFind = null;
                 strFind = textBoxCustom.Text.Split(',');
@@ -127,7 +127,7 @@ namespace PDFSplitMerge
                     {
                         // Column 0 holds the password the user entered by editing the label.
                         // Column 3 holds the full path.
-                        PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, listView1.Items[j].SubItems[0].Text, PdfDocumentOpenMode.Modify);
+                        PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, listView1.Items[j].SubItems[0].Text, PdfDocumentOpenMode.Import);
                         int intPageCount = document1.PageCount;
                         string[] strFind = null;
                         strFind = textBoxCustom.Text.Split(',');
@@ -287,7 +287,7 @@ namespace PDFSplitMerge
             {
                 try
                 {
-                    PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, PdfDocumentOpenMode.Modify);
+                    PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, PdfDocumentOpenMode.Import);
                     int intPageCount = document1.PageCount;
 
                     progressBar1.Visible = true;
@@ -384,7 +384,7 @@ namespace PDFSplitMerge
                     {
                         try
                         {
-                            PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, listView1.Items[j].SubItems[0].Text, PdfDocumentOpenMode.Modify);
+                            PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, listView1.Items[j].SubItems[0].Text, PdfDocumentOpenMode.Import);
                             int intPageCount = document1.PageCount;
                             progressBar1.Visible = true;
                             progressBar1.Minimum = 0;
@@ -741,6 +741,7 @@ namespace PDFSplitMerge
         private void ADDFOLDER(string InDirPath)
         {            
             string[] iFiles = Directory.GetFiles(InDirPath);
+            Array.Sort(iFiles);
 
             foreach (string file in iFiles)
             {                

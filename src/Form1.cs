@@ -274,6 +274,8 @@ namespace PDFSplitMerge
 					{
 						
 						outputdoc.AddPage(inputdoc.Pages[k]);
+					}
+				}
 									
 						// With checkBoxMeta ticked, the source file's own details are copied.
 						// Otherwise the details typed on the form are used.
@@ -410,9 +412,7 @@ namespace PDFSplitMerge
 						else
 							outputdoc.Save(textBoxSavepath.Text.Trim()+"\\"+Path.GetFileNameWithoutExtension(listView1.Items[j].SubItems[3].Text)+"_"+(i+1)+".pdf");
 						
-					}
 
-				}
 				k=0;
 				progressBar1.Value=progressBar1.Value+1;
 			

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -9,7 +10,6 @@ using PDFSplitMerge;
 using PdfSharp.Drawing;
 using PdfSharp.Fonts;
 using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
 using PdfSharp.Snippets.Font;
 using Xunit;
 
@@ -19,7 +19,8 @@ namespace PDFSplitMerge.Tests
 {
 	/// <summary>
 	/// A started main window with the default settings, an input and an output folder, and the
-	/// means to make PDFs whose pages say "name-n" and to read which pages came out.
+	/// means to make PDFs whose pages say "name-n" and to read which pages came out. Message
+	/// boxes are closed as they open, and their captions kept in Boxes.
 	/// </summary>
 	public class Harness : IDisposable
 	{
@@ -29,11 +30,26 @@ namespace PDFSplitMerge.Tests
 			GlobalFontSettings.FallbackFontResolver = new FailsafeFontResolver();
 		}
 
-		public readonly string In = Temp("in"), Out = Temp("out");
+		public readonly string Root = Path.Combine(Path.GetTempPath(), "pdfsm-" + Guid.NewGuid().ToString("N"));
+		public readonly string In, Out;
 		public readonly Form1 Form = new Form1();
+		public readonly List<string> Boxes = new List<string>();
+		readonly Timer closer = new Timer();
 
 		public Harness()
 		{
+			In = Directory.CreateDirectory(Path.Combine(Root, "in")).FullName;
+			Out = Directory.CreateDirectory(Path.Combine(Root, "out")).FullName;
+			closer.Interval = 100;
+			closer.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.Contains("MessageBox")).ToList())
+				{
+					Boxes.Add(box.Text);
+					box.Close();
+				}
+			};
+			closer.Start();
 			Form.Show();
 			Get<Button>("buttonRestore").PerformClick();
 			Get<TextBox>("textBoxSavepath").Text = Out;
@@ -41,14 +57,9 @@ namespace PDFSplitMerge.Tests
 
 		public void Dispose()
 		{
+			closer.Dispose();
 			Form.Dispose();
-		}
-
-		public static string Temp(string name)
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "pdfsm-" + Guid.NewGuid().ToString("N").Substring(0, 8), name);
-			Directory.CreateDirectory(dir);
-			return dir;
+			Directory.Delete(Root, true);
 		}
 
 		public T Get<T>(string name)
@@ -69,23 +80,37 @@ namespace PDFSplitMerge.Tests
 			}
 		}
 
-		/// <summary>Lists the input folder, ticks the action and method radios and presses Start.</summary>
-		public void Start(string action, string method)
+		/// <summary>Lists the PDFs of the input folder anew, as "Add folder..." does.</summary>
+		public void List()
 		{
+			Get<ListView>("listView1").Items.Clear();
 			Call("ADDFOLDER", In);
+		}
+
+		/// <summary>Ticks the action and method radios, types the page list and presses Start.</summary>
+		public void Start(string action, string method, string pages = null, bool list = true)
+		{
+			if (list)
+			{
+				List();
+			}
 			Tick(action, method);
+			if (pages != null)
+			{
+				Get<TextBox>("textBoxCustom").Text = pages;
+			}
 			Get<Button>("buttonStart").PerformClick();
 		}
 
 		/// <summary>Writes name.pdf into the input folder; each page says "name-n" but the blank ones.</summary>
-		public string MakePdf(string name, int pages, params int[] blank)
+		public string MakePdf(string name, int pages, int blank = 0, Action<PdfDocument> more = null)
 		{
 			PdfDocument doc = new PdfDocument();
 			doc.Info.Author = "author of " + name;
 			for (int n = 1; n <= pages; n++)
 			{
 				PdfPage page = doc.AddPage();
-				if (!blank.Contains(n))
+				if (n != blank)
 				{
 					using (XGraphics gfx = XGraphics.FromPdfPage(page))
 					{
@@ -93,39 +118,39 @@ namespace PDFSplitMerge.Tests
 					}
 				}
 			}
+			if (more != null)
+			{
+				more(doc);
+			}
 			string path = Path.Combine(In, name + ".pdf");
 			doc.Save(path);
 			return path;
 		}
 
-		/// <summary>The text of a PDF, its pages ended by form feeds.</summary>
-		public static string Text(string file, string password = null)
+		/// <summary>What a poppler tool prints for a file, such as pdftotext's text or pdfinfo's fields.</summary>
+		public static string Run(string tool, string file, string password = null)
 		{
-			ProcessStartInfo info = new ProcessStartInfo("pdftotext", "-raw " + (password == null ? "" : "-upw " + password + " ") + "\"" + file + "\" -");
+			ProcessStartInfo info = new ProcessStartInfo(tool, (password == null ? "" : "-upw " + password + " ") + "\"" + file + "\"" + (tool == "pdftotext" ? " -raw -" : ""));
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
+			info.RedirectStandardError = true;
 			using (Process p = Process.Start(info))
 			{
-				return p.StandardOutput.ReadToEnd();
+				return p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
 			}
 		}
 
 		/// <summary>The page markers of a PDF in order, such as "a-1 a-3 b-1"; a blank page reads "_".</summary>
 		public static string Pages(string file, string password = null)
 		{
-			string[] pages = Text(file, password).Split('\f');
+			string[] pages = Run("pdftotext", file, password).Split('\f');
 			return string.Join(" ", pages.Take(pages.Length - 1).Select(t => Regex.Match(t, @"\b[a-z]+-\d+\b")).Select(m => m.Success ? m.Value : "_"));
 		}
 
 		/// <summary>How many trial watermarks the PDF shows.</summary>
 		public static int Watermarks(string file, string password = null)
 		{
-			return Regex.Matches(Regex.Replace(Text(file, password), @"\s", ""), "toremovewatermark").Count;
-		}
-
-		public static PdfDocument Open(string file, string password = null)
-		{
-			return PdfReader.Open(file, password, PdfDocumentOpenMode.Import);
+			return Regex.Matches(Regex.Replace(Run("pdftotext", file, password), @"\s", ""), "toremovewatermark").Count;
 		}
 	}
 }
