@@ -319,7 +319,7 @@ namespace PDFSplitMerge
 			this.txtUserPassword.Size = new System.Drawing.Size(200, 20);
 			this.checkBoxRestrictions.Location = new System.Drawing.Point(5, 35);
 			this.checkBoxRestrictions.Size = new System.Drawing.Size(160, 20);
-			this.checkBoxRestrictions.Text = "Restrict, owner password:";
+			this.checkBoxRestrictions.Text = "Owner password:";
 			this.checkBoxRestrictions.CheckedChanged += new System.EventHandler(this.checkBoxRestrictions_CheckedChanged);
 			this.txtOwnerPassword.Enabled = false;
 			this.txtOwnerPassword.Location = new System.Drawing.Point(170, 35);
