@@ -144,10 +144,10 @@ namespace PDFSplitMerge
             keyHKLM = Microsoft.Win32.Registry.CurrentUser;
             // Opens the key writable, because SetValue fails on a read-only handle. The key is
             // created when it does not exist yet.
-            regkey = keyHKLM.OpenSubKey(@"Software\AWPDFSM", true);
+            regkey = keyHKLM.OpenSubKey(@"Software\CYDADOR", true);
             if (regkey == null)
             {
-                regkey = keyHKLM.CreateSubKey(@"Software\AWPDFSM");
+                regkey = keyHKLM.CreateSubKey(@"Software\CYDADOR");
             }
             if (checkBoxOpen.Checked)
             {
@@ -170,10 +170,10 @@ namespace PDFSplitMerge
             RegistryKey regkey, keyHKLM;
 
             keyHKLM = Microsoft.Win32.Registry.CurrentUser;
-            regkey = keyHKLM.OpenSubKey(@"Software\AWPDFSM", true);
+            regkey = keyHKLM.OpenSubKey(@"Software\CYDADOR", true);
             if (regkey == null)
             {
-                regkey = keyHKLM.CreateSubKey(@"Software\AWPDFSM");
+                regkey = keyHKLM.CreateSubKey(@"Software\CYDADOR");
             }
             if (checkBoxSeparateFolder.Checked)
             {

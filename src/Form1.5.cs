@@ -47,6 +47,23 @@ namespace PDFSplitMerge
 		}
 
 		/// <summary>
+		/// The instance that the hot directory restarts goes on watching from the tray. This waits
+		/// until the window is shown: hidden from the taskbar during Load, it is never mapped under Mono.
+		/// </summary>
+		private void Form1_Shown(object sender, EventArgs e)
+		{
+			if (checkBoxHotDirectory.Checked)
+			{
+				buttonMinimuze_Click(sender, e);
+			}
+		}
+
+		private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			Reg_Save();
+		}
+
+		/// <summary>
 		/// Reads HKCU\Software\CYDADOR into the controls. Each checkbox is set before the values
 		/// that its CheckedChanged handler clears.
 		/// </summary>
@@ -98,6 +115,49 @@ namespace PDFSplitMerge
 					tabControl1.SelectedTab = page;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Writes the controls to HKCU\Software\CYDADOR under the names that buttonRestore_Click
+		/// and Reg_Load use.
+		/// </summary>
+		private void Reg_Save()
+		{
+			RegistryKey rk1 = Registry.CurrentUser.CreateSubKey("Software\\CYDADOR");
+			rk1.SetValue("Action", RadioSplit.Checked ? "Split" : RadioRemove.Checked ? "Remove" : "Merge");
+			rk1.SetValue("Method", radioOdd.Checked ? "Odd" : radioEven.Checked ? "Even" : radioPart.Checked ? "Part" : "All");
+			rk1.SetValue("Part", textBoxCustom.Text);
+			rk1.SetValue("NoPages", PR.Value.ToString());
+			rk1.SetValue("PropertiesCheck", RegFlag(checkBoxMeta.Checked));
+			rk1.SetValue("Author", txtAuthor.Text);
+			rk1.SetValue("Title", txtTitle.Text);
+			rk1.SetValue("Subject", txtSubject.Text);
+			rk1.SetValue("Keyword", txtKeyword.Text);
+			rk1.SetValue("ADDSecurity", RegFlag(checkBoxADDSecurity.Checked));
+			rk1.SetValue("CheckUserPWD", RegFlag(checkBoxUserPassword.Checked));
+			rk1.SetValue("CheckOwnerPWD", RegFlag(checkBoxRestrictions.Checked));
+			rk1.SetValue("uwd", txtUserPassword.Text);
+			rk1.SetValue("opwd", txtOwnerPassword.Text);
+			rk1.SetValue("FFill", RegFlag(checkBoxFFilling.Checked));
+			rk1.SetValue("Printing", RegFlag(checkBoxPrinting.Checked));
+			rk1.SetValue("Copying", RegFlag(checkBoxCopying.Checked));
+			rk1.SetValue("Modifying", RegFlag(checkBoxModifying.Checked));
+			rk1.SetValue("Comment", RegFlag(checkBoxCommenting.Checked));
+			rk1.SetValue("Copyforacces", RegFlag(checkBoxCopyingAccessibility.Checked));
+			rk1.SetValue("PrintHigh", RegFlag(radioHighPrinting.Checked));
+			rk1.SetValue("HotDir", RegFlag(checkBoxHotDirectory.Checked));
+			rk1.SetValue("InputDirPath", txtInputDir.Text);
+			rk1.SetValue("OutputDirPath", txtOutputDir.Text);
+			rk1.SetValue("OldBookmark", RegFlag(checkBoxBookmark.Checked));
+			rk1.SetValue("NewBookmark", RegFlag(checkBoxCreateBookmark.Checked));
+			rk1.SetValue("OutputPath", textBoxSavepath.Text);
+			rk1.SetValue("Open", RegFlag(checkBoxOpen.Checked));
+			rk1.SetValue("CreateFolder", RegFlag(checkBoxSeparateFolder.Checked));
+		}
+
+		private static string RegFlag(bool flag)
+		{
+			return flag ? "true" : "false";
 		}
 
 		// Settings are stored as the strings "true" and "false".

@@ -490,6 +490,8 @@ namespace PDFSplitMerge
 			this.MaximizeBox = false;
 			this.Text = "PDF Split & Merge (Trial version)";
 			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Shown += new System.EventHandler(this.Form1_Shown);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
 			((System.ComponentModel.ISupportInitialize)(this.PR)).EndInit();
 			this.ResumeLayout(false);
 		}

@@ -36,7 +36,7 @@ namespace PDFSplitMerge.Tests
 		public readonly List<string> Boxes = new List<string>();
 		readonly Timer closer = new Timer();
 
-		public Harness()
+		public Harness(bool restore = true)
 		{
 			In = Directory.CreateDirectory(Path.Combine(Root, "in")).FullName;
 			Out = Directory.CreateDirectory(Path.Combine(Root, "out")).FullName;
@@ -51,13 +51,18 @@ namespace PDFSplitMerge.Tests
 			};
 			closer.Start();
 			Form.Show();
-			Get<Button>("buttonRestore").PerformClick();
-			Get<TextBox>("textBoxSavepath").Text = Out;
+			if (restore)
+			{
+				Get<Button>("buttonRestore").PerformClick();
+				Get<TextBox>("textBoxSavepath").Text = Out;
+			}
 		}
 
 		public void Dispose()
 		{
 			closer.Dispose();
+			// Under Mono a NotifyIcon does not join the form's container, so the form leaves it be.
+			Get<NotifyIcon>("notifyIcon1").Dispose();
 			Form.Dispose();
 			Directory.Delete(Root, true);
 		}

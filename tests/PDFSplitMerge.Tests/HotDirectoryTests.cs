@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PDFSplitMerge.Tests
+{
+	public class HotDirectoryTests
+	{
+		[Fact]
+		public void DroppedFilesAreProcessedOnceTheirCountSettlesThenDeleted()
+		{
+			using (Harness h = new Harness())
+			{
+				h.Tick("checkBoxHotDirectory", "RadioSplit", "radioOdd");
+				h.Get<TextBox>("txtInputDir").Text = h.In;
+				h.Get<TextBox>("txtOutputDir").Text = h.Out;
+				h.Get<Button>("buttonMinimuze").PerformClick();
+				Assert.True(h.Get<Timer>("timerHotDir").Enabled);
+				h.MakePdf("a", 3);
+				h.Call("timerHotDir_Tick", null, EventArgs.Empty);
+				Assert.True(h.Get<Timer>("timerFileCheck").Enabled);
+				Assert.False(h.Get<Timer>("timerHotDir").Enabled);
+				// A file that arrives before the check sends the folder back to polling.
+				h.MakePdf("b", 2);
+				h.Call("timerFileCheck_Tick", null, EventArgs.Empty);
+				Assert.True(h.Get<Timer>("timerHotDir").Enabled);
+				Assert.Empty(Directory.GetFileSystemEntries(h.Out));
+				h.Call("timerHotDir_Tick", null, EventArgs.Empty);
+				// The restart that follows the batch can't start a program inside the test run.
+				Record.Exception(() => h.Call("timerFileCheck_Tick", null, EventArgs.Empty));
+				Assert.Equal("a-3", Harness.Pages(Path.Combine(h.Out, "a", "a_3.pdf")));
+				Assert.Equal("b-1", Harness.Pages(Path.Combine(h.Out, "b", "b_1.pdf")));
+				Assert.Empty(Directory.GetFiles(h.In));
+			}
+		}
+	}
+}
