@@ -722,8 +722,7 @@ namespace PDFSplitMerge
                     // After each batch the application exits and starts a new instance of its
                     // executable. Any failure in this handler also leads to a restart.
                     Application.Exit();
-                    Process.Start(Application.StartupPath + "\\pdfsplitmergedemo.exe");
-                    Application.DoEvents();
+                    Process.Start(Path.Combine(Application.StartupPath, "pdfsplitmergedemo.exe"));
                     
                 }
             }
@@ -731,7 +730,7 @@ namespace PDFSplitMerge
             {
                     
                     Application.Exit();
-                    Process.Start(Application.StartupPath + "\\pdfsplitmergedemo.exe");
+                    Process.Start(Path.Combine(Application.StartupPath, "pdfsplitmergedemo.exe"));
             }
         }
         /// <summary>

@@ -35,6 +35,9 @@ namespace PDFSplitMerge
         /// </summary>
         private void buttonMinimuze_Click(object sender, EventArgs e)
         {
+            // Under Mono a form hidden in the tray gets no FormClosing from Application.Exit, so
+            // the settings that the restarted instance loads are saved here.
+            Reg_Save();
             if (checkBoxHotDirectory.Checked)
             {
                 notifyIcon1.Visible = true;
@@ -127,7 +130,7 @@ namespace PDFSplitMerge
                // Application.Exit only asks the message loops to close and then returns, so the
                // new process below is still started.
                Application.Exit();
-               Process.Start(Application.StartupPath + "\\pdfsplitmergedemo.exe" );
+               Process.Start(Path.Combine(Application.StartupPath, "pdfsplitmergedemo.exe"));
             }
         }
         #endregion

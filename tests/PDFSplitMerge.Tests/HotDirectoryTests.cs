@@ -33,6 +33,15 @@ namespace PDFSplitMerge.Tests
 				Assert.Equal("b-1", Harness.Pages(Path.Combine(h.Out, "b", "b_1.pdf")));
 				Assert.Empty(Directory.GetFiles(h.In));
 			}
+			// The restarted instance loads the same settings and goes on watching from the tray.
+			using (Harness next = new Harness(false))
+			{
+				Application.DoEvents();
+				Assert.True(next.Get<RadioButton>("radioOdd").Checked);
+				Assert.True(next.Get<Timer>("timerHotDir").Enabled);
+				Assert.True(next.Get<NotifyIcon>("notifyIcon1").Visible);
+				next.Get<CheckBox>("checkBoxHotDirectory").Checked = false;
+			}
 		}
 	}
 }
