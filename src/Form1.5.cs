@@ -180,7 +180,8 @@ namespace PDFSplitMerge
 
 		/// <summary>
 		/// Runs pdftk with cmdString as its arguments in the program's own folder, where the
-		/// inism.dat that the arguments name ships, and waits until it ends.
+		/// inism.dat that the arguments name ships, and waits until it ends. The arguments' paths
+		/// are joined with backslashes, which become this system's separator.
 		/// </summary>
 		private void CreatePdf(string cmdString)
 		{
