@@ -62,9 +62,9 @@ namespace PDFSplitMerge
 							for (int d = Convert.ToInt32(tmpSplit2[0]); d <= Convert.ToInt32(tmpSplit2[1]); d++)
 							{
                                 // Page numbers past the end are skipped, so "8-12" on a 10-page
-                                // file gives pages 8 to 10. A start of 0 or less is not filtered
-                                // and indexes outside the page list.
-                                if (d <= origDoc.PageCount)
+                                // file gives pages 8 to 10. A start of 0 or less is skipped the
+                                // same way.
+                                if (d >= 1 && d <= origDoc.PageCount)
                                 {
                                     PdfPage page = origDoc.Pages[d-1];
                                     newDoc.AddPage(page);
@@ -175,7 +175,7 @@ namespace PDFSplitMerge
                                           {
                                               securitySettings.PermitExtractContent = false;
                                           }
-                                          if (checkBoxModifying.Checked)
+                                          if (checkBoxCommenting.Checked)
                                           {
                                               securitySettings.PermitAnnotations = true;
                                           }
@@ -191,9 +191,7 @@ namespace PDFSplitMerge
                                           {
                                               securitySettings.PermitFormsFill = false;
                                           }
-                                          // checkBoxCommenting sets PermitModifyDocument, while
-                                          // checkBoxModifying above sets PermitAnnotations.
-                                          if (checkBoxCommenting.Checked)
+                                          if (checkBoxModifying.Checked)
                                           {
                                               securitySettings.PermitModifyDocument = true;
                                           }
@@ -234,7 +232,7 @@ namespace PDFSplitMerge
 							newDoc.Info.ModificationDate = DateTime.Now;
 							// A single-page token beyond PageCount leaves newDoc empty, so no file
 							// is written for it.
-							if (Convert.ToInt32(tmpSplit[s]) <= origDoc.PageCount)
+							if (Convert.ToInt32(tmpSplit[s]) >= 1 && Convert.ToInt32(tmpSplit[s]) <= origDoc.PageCount)
                             {
                                 // The token is 1-based, so "7" reads Pages[6].
                                 PdfPage page = origDoc.Pages[Convert.ToInt32(tmpSplit[s]) - 1];
@@ -314,7 +312,7 @@ namespace PDFSplitMerge
                                           {
                                               securitySettings.PermitExtractContent = false;
                                           }
-                                          if (checkBoxModifying.Checked)
+                                          if (checkBoxCommenting.Checked)
                                           {
                                               securitySettings.PermitAnnotations = true;
                                           }
@@ -330,7 +328,7 @@ namespace PDFSplitMerge
                                           {
                                               securitySettings.PermitFormsFill = false;
                                           }
-                                          if (checkBoxCommenting.Checked)
+                                          if (checkBoxModifying.Checked)
                                           {
                                               securitySettings.PermitModifyDocument = true;
                                           }
@@ -365,10 +363,11 @@ namespace PDFSplitMerge
 					// skips the increment and the rest of that file's tokens.
 					progressBar1.Value = progressBar1.Value + 1;
 				}
-				catch (Exception)
+				catch (Exception ee)
 				{
 					// Any failure on one file resets and hides the bar, then the loop moves on to
 					// the next file. Later files advance the bar from 0 again.
+					MessageBox.Show(listView1.Items[a].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					progressBar1.Value = 0;
 					progressBar1.Visible = false;
 				}
@@ -482,7 +481,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitExtractContent = false;
                               }
-                              if (checkBoxModifying.Checked)
+                              if (checkBoxCommenting.Checked)
                               {
                                   securitySettings.PermitAnnotations = true;
                               }
@@ -498,7 +497,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitFormsFill = false;
                               }
-                              if (checkBoxCommenting.Checked)
+                              if (checkBoxModifying.Checked)
                               {
                                   securitySettings.PermitModifyDocument = true;
                               }
@@ -523,8 +522,9 @@ namespace PDFSplitMerge
                     newDoc.Save(textBoxSavepath.Text.Trim() + "\\" + Path.GetFileName(listView1.Items[s].SubItems[3].Text));
 					progressBar1.Value = progressBar1.Value + 1;
 				}
-				catch
+				catch (Exception ee)
 				{
+					MessageBox.Show(listView1.Items[s].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					progressBar1.Value = 0;
 					progressBar1.Visible = false;
 				}
@@ -634,7 +634,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitExtractContent = false;
                               }
-                              if (checkBoxModifying.Checked)
+                              if (checkBoxCommenting.Checked)
                               {
                                   securitySettings.PermitAnnotations = true;
                               }
@@ -650,7 +650,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitFormsFill = false;
                               }
-                              if (checkBoxCommenting.Checked)
+                              if (checkBoxModifying.Checked)
                               {
                                   securitySettings.PermitModifyDocument = true;
                               }
@@ -673,8 +673,9 @@ namespace PDFSplitMerge
 					newDoc.Save(textBoxSavepath.Text.Trim() + "\\" + Path.GetFileName(listView1.Items[s].SubItems[3].Text));
 					progressBar1.Value = progressBar1.Value + 1;
 				}
-				catch (Exception)
+				catch (Exception ee)
 				{
+					MessageBox.Show(listView1.Items[s].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					progressBar1.Value = 0;
 					progressBar1.Visible = false;
 				}
@@ -816,7 +817,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitExtractContent = false;
                               }
-                              if (checkBoxModifying.Checked)
+                              if (checkBoxCommenting.Checked)
                               {
                                   securitySettings.PermitAnnotations = true;
                               }
@@ -832,7 +833,7 @@ namespace PDFSplitMerge
                               {
                                   securitySettings.PermitFormsFill = false;
                               }
-                              if (checkBoxCommenting.Checked)
+                              if (checkBoxModifying.Checked)
                               {
                                   securitySettings.PermitModifyDocument = true;
                               }
@@ -856,8 +857,9 @@ namespace PDFSplitMerge
 					newDoc.Save(textBoxSavepath.Text.Trim() + "\\" + Path.GetFileName(listView1.Items[s].SubItems[3].Text));
 					progressBar1.Value = progressBar1.Value + 1;
 				}
-				catch (Exception)
+				catch (Exception ee)
 				{
+					MessageBox.Show(listView1.Items[s].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					progressBar1.Value = 0;
 					progressBar1.Visible = false;
 				}

@@ -201,6 +201,10 @@ namespace PDFSplitMerge
 
                     }
                 }
+                else
+                {
+                    MessageBox.Show(listView1.Items[j].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
             // The pause keeps the full progress bar visible briefly before it is reset for the
             // second stage.
@@ -372,9 +376,9 @@ namespace PDFSplitMerge
                     }
                     // textBoxCustom carries the page list into RemoveBlank, and its text is
                     // overwritten here. When no blank page was found the list is empty, and
-                    // RemoveBlank's parse of the empty entry throws and ends in its catch.
+                    // RemoveBlank is not called.
                     textBoxCustom.Text = Savestr;
-                    RemoveBlank(j);
+                    if (Savestr != "") RemoveBlank(j);
 
 
                 }
@@ -454,7 +458,7 @@ namespace PDFSplitMerge
                                 System.IO.Directory.CreateDirectory(systemTempPath);
                             }
                             textBoxCustom.Text = Savestr;
-                            RemoveBlank(j);
+                            if (Savestr != "") RemoveBlank(j);
                         }
                         catch (Exception ee1)
                         {
@@ -463,6 +467,10 @@ namespace PDFSplitMerge
                             progressBar1.Visible = false;
 
                         }
+                    }
+                    else
+                    {
+                        MessageBox.Show(listView1.Items[j].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
 
                 }
@@ -497,6 +505,7 @@ namespace PDFSplitMerge
                         listView1.Items[e.Item].ForeColor = Color.Red;
                         listView1.LabelEdit = true;
                         listView1.Items[e.Item].Text = "Wrong!";
+                        e.CancelEdit = true;
                         listView1.Items[e.Item].BeginEdit();
                         listView1.Items[e.Item].ImageIndex = 0;
                     }
@@ -875,6 +884,7 @@ namespace PDFSplitMerge
                 rk1 = rk.CreateSubKey("Software\\CYDADOR");
             }
             rk1.SetValue("Tab", tabControl1.SelectedTab.Text);
+            rk1.Close();
         }
 
         /// <summary>

@@ -117,7 +117,9 @@ namespace PDFSplitMerge
         private void timer2_Tick(object sender, EventArgs e)
         {
             int pdfFileAvailable = 0;
-            // Directory.GetFiles throws if the folder in the text box does not exist.
+            // Without the input folder there is nothing to watch, and Directory.GetFiles would
+            // throw.
+            if (!Directory.Exists(txtInputDir.Text)) return;
             string[] files = Directory.GetFiles(txtInputDir.Text);
             // Counts every file, whatever its extension, so any leftover file keeps the current
             // instance running.
@@ -161,6 +163,7 @@ namespace PDFSplitMerge
             {
                 regkey.SetValue("Open", "false");
             }
+            regkey.Close();
         }
 
         /// <summary>
@@ -186,6 +189,7 @@ namespace PDFSplitMerge
             {
                 regkey.SetValue("CreateFolder", "false");
             }
+            regkey.Close();
         }
 
         private void button2_Click(object sender, EventArgs e)

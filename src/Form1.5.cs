@@ -221,7 +221,7 @@ namespace PDFSplitMerge
 					{
 						SecurityPermissions = SecurityPermissions + " ScreenReaders";
 					}
-					if (checkBoxModifying.Checked)
+					if (checkBoxCommenting.Checked)
 					{
 						SecurityPermissions = SecurityPermissions + " ModifyAnnotations";
 					}
@@ -229,7 +229,7 @@ namespace PDFSplitMerge
 					{
 						SecurityPermissions = SecurityPermissions + " FillIn";
 					}
-					if (checkBoxCommenting.Checked)
+					if (checkBoxModifying.Checked)
 					{
 						SecurityPermissions = SecurityPermissions + " ModifyContents";
 					}
@@ -297,8 +297,9 @@ namespace PDFSplitMerge
 						}
 						progressBar1.Value = progressBar1.Value + 1;
 					}
-					catch
+					catch (Exception ee)
 					{
+						MessageBox.Show(listView1.Items[i].SubItems[3].Text + "\n" + ee.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						progressBar1.Value = 0;
 						progressBar1.Visible = false;
 					}
@@ -341,9 +342,9 @@ namespace PDFSplitMerge
 						securitySettings.PermitPrint = checkBoxPrinting.Checked;
 						securitySettings.PermitFullQualityPrint = checkBoxPrinting.Checked && radioHighPrinting.Checked;
 						securitySettings.PermitExtractContent = checkBoxCopying.Checked;
-						securitySettings.PermitAnnotations = checkBoxModifying.Checked;
+						securitySettings.PermitAnnotations = checkBoxCommenting.Checked;
 						securitySettings.PermitFormsFill = checkBoxFFilling.Checked;
-						securitySettings.PermitModifyDocument = checkBoxCommenting.Checked;
+						securitySettings.PermitModifyDocument = checkBoxModifying.Checked;
 						securitySettings.PermitAssembleDocument = checkBoxAssemble.Checked;
 					}
 				}

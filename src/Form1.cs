@@ -53,7 +53,7 @@ namespace PDFSplitMerge
 										// Page numbers past the end of this file are skipped
 										// rather than failing. This lets one page list serve files
 										// of different lengths.
-										if (k<=doc1.PageCount)
+										if (k>=1 && k<=doc1.PageCount)
 										{
 
 											// Subtracting 1 converts the 1-based page number to
@@ -64,7 +64,7 @@ namespace PDFSplitMerge
 								}
 								else
 								{
-									if (Convert.ToInt32(arr[j])<=doc1.PageCount)
+									if (Convert.ToInt32(arr[j])>=1 && Convert.ToInt32(arr[j])<=doc1.PageCount)
 									{
 
 										outputdoc.AddPage(doc1.Pages[Convert.ToInt32(arr[j])-1]);
@@ -75,10 +75,11 @@ namespace PDFSplitMerge
 							}
 							progressBar1.Value=progressBar1.Value+1;
 						}
-						catch
+						catch (Exception ee)
 						{
 							// A failure on one file hides the bar but does not stop the loop.
 							// Pages already added from earlier files stay in the output.
+							MessageBox.Show(listView1.Items[i].SubItems[3].Text+"\n"+ee.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 							progressBar1.Value=0;
 							progressBar1.Visible=false;
 						}
@@ -173,7 +174,7 @@ namespace PDFSplitMerge
 							securitySettings.PermitExtractContent = false;
 						}
 				
-						if (checkBoxModifying.Checked==true)
+						if (checkBoxCommenting.Checked==true)
 						{
 							securitySettings.PermitAnnotations = true;
 						}
@@ -191,7 +192,7 @@ namespace PDFSplitMerge
 						{
 							securitySettings.PermitFormsFill = false;
 						}
-						if (checkBoxCommenting.Checked==true)
+						if (checkBoxModifying.Checked==true)
 						{
 							securitySettings.PermitModifyDocument = true;
 						}
@@ -360,7 +361,7 @@ namespace PDFSplitMerge
 							securitySettings.PermitExtractContent = false;
 						}
 				
-						if (checkBoxModifying.Checked==true)
+						if (checkBoxCommenting.Checked==true)
 						{
 							securitySettings.PermitAnnotations = true;
 						}
@@ -378,7 +379,7 @@ namespace PDFSplitMerge
 						{
 							securitySettings.PermitFormsFill = false;
 						}
-						if (checkBoxCommenting.Checked==true)
+						if (checkBoxModifying.Checked==true)
 						{
 							securitySettings.PermitModifyDocument = true;
 						}
@@ -419,10 +420,11 @@ namespace PDFSplitMerge
 
 			}
 					}
-					catch
+					catch (Exception ee)
 					{
 						// A failure on one file hides the bar and moves on to the next file. Files
 						// already saved are kept.
+						MessageBox.Show(listView1.Items[j].SubItems[3].Text+"\n"+ee.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						progressBar1.Value=0;
 						progressBar1.Visible=false;
 					}
@@ -549,7 +551,7 @@ namespace PDFSplitMerge
 									securitySettings.PermitExtractContent = false;
 								}
 				
-								if (checkBoxModifying.Checked==true)
+								if (checkBoxCommenting.Checked==true)
 								{
 									securitySettings.PermitAnnotations = true;
 								}
@@ -567,7 +569,7 @@ namespace PDFSplitMerge
 								{
 									securitySettings.PermitFormsFill = false;
 								}
-								if (checkBoxCommenting.Checked==true)
+								if (checkBoxModifying.Checked==true)
 								{
 									securitySettings.PermitModifyDocument = true;
 								}
@@ -606,8 +608,9 @@ namespace PDFSplitMerge
 
 
 					}
-					catch
+					catch (Exception ee)
 					{
+						MessageBox.Show(listView1.Items[j].SubItems[3].Text+"\n"+ee.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						progressBar1.Value=0;
 						progressBar1.Visible=false;
 					}
@@ -727,7 +730,7 @@ namespace PDFSplitMerge
 								securitySettings.PermitExtractContent = false;
 							}
 				
-							if (checkBoxModifying.Checked==true)
+							if (checkBoxCommenting.Checked==true)
 							{
 								securitySettings.PermitAnnotations = true;
 							}
@@ -745,7 +748,7 @@ namespace PDFSplitMerge
 							{
 								securitySettings.PermitFormsFill = false;
 							}
-							if (checkBoxCommenting.Checked==true)
+							if (checkBoxModifying.Checked==true)
 							{
 								securitySettings.PermitModifyDocument = true;
 							}
@@ -780,10 +783,11 @@ namespace PDFSplitMerge
 
 
 					}
-					catch
+					catch (Exception ee)
 					{
 						// As in the other splits, a failing file is skipped and the remaining
 						// files are still processed.
+						MessageBox.Show(listView1.Items[j].SubItems[3].Text+"\n"+ee.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						progressBar1.Value=0;
 						progressBar1.Visible=false;
 					}

@@ -13,6 +13,8 @@ namespace PDFSplitMerge.Tests
 			using (Harness h = new Harness())
 			{
 				h.Tick("checkBoxHotDirectory", "RadioSplit", "radioOdd");
+				// With no input folder yet, the restart check waits instead of failing.
+				h.Call("timer2_Tick", null, EventArgs.Empty);
 				h.Get<TextBox>("txtInputDir").Text = h.In;
 				h.Get<TextBox>("txtOutputDir").Text = h.Out;
 				h.Get<Button>("buttonMinimuze").PerformClick();

@@ -52,6 +52,21 @@ namespace PDFSplitMerge.Tests
 				string merged = Path.Combine(h.Out, "merged.pdf");
 				h.Get<TextBox>("textBoxSavepath").Text = merged;
 				h.Start("RadioMerge", "radioPart", "");
+				Assert.Equal(new[] { "Error", "Error" }, h.Boxes);
+			}
+		}
+
+		[Fact]
+		public void MergeSaysWhichFileItCouldNotOpen()
+		{
+			using (Harness h = new Harness())
+			{
+				h.MakePdf("a", 2);
+				h.MakePdf("p", 2, 0, doc => doc.SecuritySettings.UserPassword = "secret");
+				string merged = Path.Combine(h.Out, "merged.pdf");
+				h.Get<TextBox>("textBoxSavepath").Text = merged;
+				h.Start("RadioMerge", "radioAll");
+				Assert.Equal("a-1 a-2", Harness.Pages(merged));
 				Assert.Equal(new[] { "Error" }, h.Boxes);
 			}
 		}

@@ -37,7 +37,7 @@ namespace PDFSplitMerge.Tests
 			using (Harness h = new Harness())
 			{
 				h.MakePdf("a", 2);
-				h.Tick("checkBoxADDSecurity", "checkBoxUserPassword", "checkBoxRestrictions", "checkBoxPrinting", "radioLowPrinting", "checkBoxModifying");
+				h.Tick("checkBoxADDSecurity", "checkBoxUserPassword", "checkBoxRestrictions", "checkBoxPrinting", "radioLowPrinting", "checkBoxCommenting");
 				h.Get<TextBox>("txtUserPassword").Text = " u ";
 				h.Get<TextBox>("txtOwnerPassword").Text = "o";
 				string result = Path.Combine(h.Out, "a.pdf");

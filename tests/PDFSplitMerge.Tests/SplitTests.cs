@@ -56,7 +56,7 @@ namespace PDFSplitMerge.Tests
 		}
 
 		[Fact]
-		public void SplitStopsAFileAtABadTokenAndGoesOnWithTheNext()
+		public void SplitStopsAFileAtABadTokenSaysSoAndGoesOnWithTheNext()
 		{
 			using (Harness h = new Harness())
 			{
@@ -66,7 +66,21 @@ namespace PDFSplitMerge.Tests
 				Assert.Equal(new[] { "a_1.pdf" }, Names(Path.Combine(h.Out, "a")));
 				Assert.Equal(new[] { "b_1.pdf" }, Names(Path.Combine(h.Out, "b")));
 				Assert.Equal("b-2", Harness.Pages(Path.Combine(h.Out, "b", "b_1.pdf")));
-				Assert.Empty(h.Boxes);
+				Assert.Equal(new[] { "Error", "Error" }, h.Boxes);
+			}
+		}
+
+		[Fact]
+		public void SplitSaysWhichFileItCouldNotOpen()
+		{
+			using (Harness h = new Harness())
+			{
+				h.MakePdf("p", 2, 0, doc => doc.SecuritySettings.UserPassword = "secret");
+				h.Start("RadioSplit", "radioAll");
+				h.Start("RadioSplit", "radioOdd");
+				h.Start("RadioSplit", "radioEven");
+				Assert.Equal(new[] { "Error", "Error", "Error" }, h.Boxes);
+				Assert.Empty(Directory.GetFileSystemEntries(h.Out));
 			}
 		}
 
