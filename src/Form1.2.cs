@@ -401,7 +401,7 @@ namespace PDFSplitMerge
 					PdfDocument origDoc = PdfReader.Open(listView1.Items[s].SubItems[3].Text, listView1.Items[s].SubItems[0].Text,PdfDocumentOpenMode.Import);
 					int count = origDoc.PageCount;
 					// Starting at index 1 with a step of 2 keeps the even page numbers. A one-page
-					// file yields an empty document, which is still saved.
+					// file yields an empty document, which PDFsharp will not save; the catch shows why.
 					for (int a = 1; a < count; a = a + 2)
 					{
 
@@ -739,7 +739,7 @@ namespace PDFSplitMerge
 							}
 						}
 						// Listed numbers past the end simply match no page. If every page is
-						// listed, the saved document has no pages.
+						// listed, the document has no pages and its save fails into the catch.
 						if (flag == 0)
 						{
 							PdfPage page = origDoc.Pages[w];
