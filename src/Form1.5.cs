@@ -115,6 +115,7 @@ namespace PDFSplitMerge
 					tabControl1.SelectedTab = page;
 				}
 			}
+			rk1.Close();
 		}
 
 		/// <summary>
@@ -153,6 +154,7 @@ namespace PDFSplitMerge
 			rk1.SetValue("OutputPath", textBoxSavepath.Text);
 			rk1.SetValue("Open", RegFlag(checkBoxOpen.Checked));
 			rk1.SetValue("CreateFolder", RegFlag(checkBoxSeparateFolder.Checked));
+			rk1.Close();
 		}
 
 		private static string RegFlag(bool flag)
