@@ -17,16 +17,15 @@ namespace PDFSplitMerge
     {
         
         /// <summary>
-        /// Writes a copy of list row fName without the pages listed in textBoxCustom (for example
+        /// Writes a copy of list row j without the pages listed in textBoxCustom (for example
         /// "1,3-5"). The copy gets metadata and a watermark in the temp folder, then every temp
         /// file is copied to the save path through CreatePdf, with security options applied.
         /// </summary>
-        private void RemoveBlank(int fName)
+        private void RemoveBlank(int j)
         {
             progressBar1.Visible = true;
             progressBar1.Minimum = 0;
             progressBar1.Maximum = 1;
-            int j = fName;
             PdfDocument document0 = new PdfDocument();
             try
             {
@@ -213,8 +212,8 @@ namespace PDFSplitMerge
             try
             {
                 // Every file in the temp folder is processed, not only the one just written, so
-                // the folder has to hold only this run's output. Remove4 deletes and recreates it
-                // before each call.
+                // the folder has to hold only this run's output. RemoveBlankPages deletes and
+                // recreates it before each call.
                 string[] filePaths = Directory.GetFiles(systemTempPath);
                 int cnt = 0;
                 foreach (string file in filePaths)
@@ -285,7 +284,7 @@ namespace PDFSplitMerge
         /// nor "/Image" counts as blank. The resulting page list is passed to RemoveBlank through
         /// textBoxCustom.
         /// </summary>
-        private void Remove4()
+        private void RemoveBlankPages()
         {
             for (int j = 0; j < listView1.Items.Count; j++)
             {

@@ -11,7 +11,7 @@ namespace PDFSplitMerge
 		/// Merges the pages listed in textBoxCustom from every file in listView1, in list order,
 		/// into one output document. The same page list is applied to each file.
 		/// </summary>
-		private void Merge4()
+		private void MergePart()
 		{
 			
 			try
@@ -242,7 +242,7 @@ namespace PDFSplitMerge
 		/// <summary>
 		/// Splits each listed file into chunks of PR.Value pages and writes one PDF per chunk.
 		/// </summary>
-		private void Split1()
+		private void SplitByPageCount()
 		{
 			
 			progressBar1.Visible=true;
@@ -447,7 +447,7 @@ namespace PDFSplitMerge
 		/// <summary>
 		/// Writes every odd page (1, 3, 5 ...) of each listed file as its own single-page PDF.
 		/// </summary>
-		private void Split2()
+		private void SplitOdd()
 		{
 			
 			progressBar1.Visible=true;
@@ -629,7 +629,7 @@ namespace PDFSplitMerge
 		/// Writes every even page (2, 4, 6 ...) of each listed file as its own single-page PDF. A
 		/// one-page file produces nothing.
 		/// </summary>
-		private void Split3()
+		private void SplitEven()
 		{
 			
 			progressBar1.Visible=true;

@@ -24,7 +24,7 @@ namespace PDFSplitMerge
 		/// "7", becomes a one-page file. Each file with at least one page is watermarked, secured
 		/// if chosen, and saved.
 		/// </summary>
-		private void Split4()
+		private void SplitPart()
 		{
 			progressBar1.Visible = true;
 			progressBar1.Minimum = 0;
@@ -386,7 +386,7 @@ namespace PDFSplitMerge
 		/// Drops the odd pages. Zero-based indices 1, 3, 5 are kept, which are pages 2, 4 and 6.
 		/// The result is saved under the source's file name in the output folder.
 		/// </summary>
-		private void Remove1()
+		private void RemoveOdd()
 		{
 			progressBar1.Visible = true;
 			progressBar1.Minimum = 0;
@@ -424,7 +424,7 @@ namespace PDFSplitMerge
 						newDoc.Info.Subject = txtSubject.Text;
 						newDoc.Info.Keywords = txtKeyword.Text;
 					}
-					// Unlike Split4, Creator is not set here.
+					// Unlike SplitPart, Creator is not set here.
 					newDoc.Info.ModificationDate = DateTime.Now;
 
                     String wmClaim = "Purchase RalvoTec PDF Split & Merge to remove watermark";
@@ -541,7 +541,7 @@ namespace PDFSplitMerge
 		/// Drops the even pages. Zero-based indices 0, 2, 4 are kept, which are pages 1, 3 and 5.
 		/// The result is saved under the source file name.
 		/// </summary>
-		private void Remove2()
+		private void RemoveEven()
 		{
 			progressBar1.Visible = true;
 			progressBar1.Minimum = 0;
@@ -669,7 +669,7 @@ namespace PDFSplitMerge
                           }
                         
                     }
-					// Same naming rule as Remove1: the source file name in the save folder.
+					// Same naming rule as RemoveOdd: the source file name in the save folder.
 					newDoc.Save(textBoxSavepath.Text.Trim() + "\\" + Path.GetFileName(listView1.Items[s].SubItems[3].Text));
 					progressBar1.Value = progressBar1.Value + 1;
 				}
@@ -689,10 +689,10 @@ namespace PDFSplitMerge
 		}
 
 		/// <summary>
-		/// Drops the pages listed in textBoxCustom, using the same token syntax as Split4, and
+		/// Drops the pages listed in textBoxCustom, using the same token syntax as SplitPart, and
 		/// saves every page not listed into one file per source.
 		/// </summary>
-		private void Remove3()
+		private void RemovePart()
 		{
 			progressBar1.Visible = true;
 			progressBar1.Minimum = 0;
@@ -852,8 +852,8 @@ namespace PDFSplitMerge
                           }
                         
                     }
-					// Saved under the source file name in the output folder, as in Remove1 and
-					// Remove2.
+					// Saved under the source file name in the output folder, as in RemoveOdd and
+					// RemoveEven.
 					newDoc.Save(textBoxSavepath.Text.Trim() + "\\" + Path.GetFileName(listView1.Items[s].SubItems[3].Text));
 					progressBar1.Value = progressBar1.Value + 1;
 				}

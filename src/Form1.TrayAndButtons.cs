@@ -65,7 +65,7 @@ namespace PDFSplitMerge
         /// Removes the first selected item and moves the selection to the same index, or to the new
         /// last item if the removed one was last.
         /// </summary>
-        private void Remove()
+        private void RemoveSelectedFile()
         {
             if (listView1.SelectedIndices.Count > 0)
             {
@@ -100,7 +100,7 @@ namespace PDFSplitMerge
         {
             if (e.KeyCode.Equals(Keys.Delete))
             {
-                this.Remove();
+                this.RemoveSelectedFile();
             }
 
         }

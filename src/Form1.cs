@@ -15,8 +15,8 @@ namespace PDFSplitMerge
 {
 	public partial class Form1
 	{
-		// Remove4 deletes and recreates this folder whole, so it is the program's own folder
-		// under the system temp folder, never the temp folder itself.
+		// RemoveBlankPages deletes and recreates this folder whole, so it is the program's own
+		// folder under the system temp folder, never the temp folder itself.
 		private string systemTempPath = Path.Combine(Path.GetTempPath(), "PDFSplitMerge");
 		// pdftk's password and permission arguments, built by SPLIT_MERGE_REMOVE for RemoveBlank.
 		private string securityStrip = "";
@@ -243,24 +243,24 @@ namespace PDFSplitMerge
 			}
 			if (RadioMerge.Checked)
 			{
-				if (radioAll.Checked) Merge1(0, 1);
-				else if (radioOdd.Checked) Merge1(0, 2);
-				else if (radioEven.Checked) Merge1(1, 2);
-				else if (radioPart.Checked) Merge4();
+				if (radioAll.Checked) MergePages(0, 1);
+				else if (radioOdd.Checked) MergePages(0, 2);
+				else if (radioEven.Checked) MergePages(1, 2);
+				else if (radioPart.Checked) MergePart();
 			}
 			else if (RadioSplit.Checked)
 			{
-				if (radioAll.Checked) Split1();
-				else if (radioOdd.Checked) Split2();
-				else if (radioEven.Checked) Split3();
-				else if (radioPart.Checked) Split4();
+				if (radioAll.Checked) SplitByPageCount();
+				else if (radioOdd.Checked) SplitOdd();
+				else if (radioEven.Checked) SplitEven();
+				else if (radioPart.Checked) SplitPart();
 			}
 			else if (RadioRemove.Checked)
 			{
-				if (radioAll.Checked) Remove4();
-				else if (radioOdd.Checked) Remove1();
-				else if (radioEven.Checked) Remove2();
-				else if (radioPart.Checked) Remove3();
+				if (radioAll.Checked) RemoveBlankPages();
+				else if (radioOdd.Checked) RemoveOdd();
+				else if (radioEven.Checked) RemoveEven();
+				else if (radioPart.Checked) RemovePart();
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace PDFSplitMerge
 		/// the one file textBoxSavepath, with the bookmarks that checkBoxBookmark and
 		/// checkBoxCreateBookmark ask for.
 		/// </summary>
-		private void Merge1(int first, int step)
+		private void MergePages(int first, int step)
 		{
 			try
 			{
