@@ -554,7 +554,7 @@ namespace PDFSplitMerge
 
         }
 
-        private void checkBoxRestrc_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxADDSecurity_CheckedChanged(object sender, EventArgs e)
         {
             // Turning security off also clears both password options and the strings used to build
             // the security arguments, so no protection is applied later.

@@ -39,8 +39,8 @@ namespace PDFSplitMerge
 			this.radioEven = new System.Windows.Forms.RadioButton();
 			this.radioPart = new System.Windows.Forms.RadioButton();
 			this.textBoxCustom = new System.Windows.Forms.TextBox();
-			this.labelPR = new System.Windows.Forms.Label();
-			this.PR = new System.Windows.Forms.NumericUpDown();
+			this.labelPagesPerFile = new System.Windows.Forms.Label();
+			this.numericPagesPerFile = new System.Windows.Forms.NumericUpDown();
 			this.groupBoxOutput = new System.Windows.Forms.GroupBox();
 			this.checkBoxOpen = new System.Windows.Forms.CheckBox();
 			this.checkBoxSeparateFolder = new System.Windows.Forms.CheckBox();
@@ -88,9 +88,9 @@ namespace PDFSplitMerge
 			this.btnOpenOutDir = new System.Windows.Forms.Button();
 			this.btnHotDir_Help = new System.Windows.Forms.Button();
 			this.buttonRestore = new System.Windows.Forms.Button();
-			this.buttonMinimuze = new System.Windows.Forms.Button();
+			this.buttonMinimize = new System.Windows.Forms.Button();
 			this.buttonHelp = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
+			this.buttonAbout = new System.Windows.Forms.Button();
 			this.buttonBuy = new System.Windows.Forms.Button();
 			this.timerHotDir = new System.Windows.Forms.Timer(this.components);
 			this.timerFileCheck = new System.Windows.Forms.Timer(this.components);
@@ -104,7 +104,7 @@ namespace PDFSplitMerge
 			this.toolTip2 = new System.Windows.Forms.ToolTip(this.components);
 			this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-			((System.ComponentModel.ISupportInitialize)(this.PR)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPagesPerFile)).BeginInit();
 			this.SuspendLayout();
 			//
 			// tabControl1
@@ -185,8 +185,8 @@ namespace PDFSplitMerge
 			this.groupBoxMethod.Controls.Add(this.radioEven);
 			this.groupBoxMethod.Controls.Add(this.radioPart);
 			this.groupBoxMethod.Controls.Add(this.textBoxCustom);
-			this.groupBoxMethod.Controls.Add(this.labelPR);
-			this.groupBoxMethod.Controls.Add(this.PR);
+			this.groupBoxMethod.Controls.Add(this.labelPagesPerFile);
+			this.groupBoxMethod.Controls.Add(this.numericPagesPerFile);
 			this.groupBoxMethod.Location = new System.Drawing.Point(156, 215);
 			this.groupBoxMethod.Size = new System.Drawing.Size(300, 100);
 			this.groupBoxMethod.Text = "Pages";
@@ -205,14 +205,14 @@ namespace PDFSplitMerge
 			this.textBoxCustom.Enabled = false;
 			this.textBoxCustom.Location = new System.Drawing.Point(150, 45);
 			this.textBoxCustom.Size = new System.Drawing.Size(140, 20);
-			this.labelPR.Location = new System.Drawing.Point(150, 72);
-			this.labelPR.Size = new System.Drawing.Size(85, 20);
-			this.labelPR.Text = "Pages per file:";
-			this.PR.Location = new System.Drawing.Point(240, 70);
-			this.PR.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
-			this.PR.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-			this.PR.Size = new System.Drawing.Size(50, 20);
-			this.PR.Value = new decimal(new int[] { 1, 0, 0, 0 });
+			this.labelPagesPerFile.Location = new System.Drawing.Point(150, 72);
+			this.labelPagesPerFile.Size = new System.Drawing.Size(85, 20);
+			this.labelPagesPerFile.Text = "Pages per file:";
+			this.numericPagesPerFile.Location = new System.Drawing.Point(240, 70);
+			this.numericPagesPerFile.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
+			this.numericPagesPerFile.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+			this.numericPagesPerFile.Size = new System.Drawing.Size(50, 20);
+			this.numericPagesPerFile.Value = new decimal(new int[] { 1, 0, 0, 0 });
 			//
 			// groupBoxOutput
 			//
@@ -301,7 +301,7 @@ namespace PDFSplitMerge
 			this.checkBoxADDSecurity.Location = new System.Drawing.Point(8, 8);
 			this.checkBoxADDSecurity.Size = new System.Drawing.Size(200, 20);
 			this.checkBoxADDSecurity.Text = "Add security";
-			this.checkBoxADDSecurity.CheckedChanged += new System.EventHandler(this.checkBoxRestrc_CheckedChanged);
+			this.checkBoxADDSecurity.CheckedChanged += new System.EventHandler(this.checkBoxADDSecurity_CheckedChanged);
 			this.panelSecurity.Controls.Add(this.checkBoxUserPassword);
 			this.panelSecurity.Controls.Add(this.txtUserPassword);
 			this.panelSecurity.Controls.Add(this.checkBoxRestrictions);
@@ -428,18 +428,18 @@ namespace PDFSplitMerge
 			this.buttonRestore.Size = new System.Drawing.Size(120, 28);
 			this.buttonRestore.Text = "Restore defaults";
 			this.buttonRestore.Click += new System.EventHandler(this.buttonRestore_Click);
-			this.buttonMinimuze.Location = new System.Drawing.Point(134, 456);
-			this.buttonMinimuze.Size = new System.Drawing.Size(120, 28);
-			this.buttonMinimuze.Text = "Minimize to tray";
-			this.buttonMinimuze.Click += new System.EventHandler(this.buttonMinimuze_Click);
+			this.buttonMinimize.Location = new System.Drawing.Point(134, 456);
+			this.buttonMinimize.Size = new System.Drawing.Size(120, 28);
+			this.buttonMinimize.Text = "Minimize to tray";
+			this.buttonMinimize.Click += new System.EventHandler(this.buttonMinimize_Click);
 			this.buttonHelp.Location = new System.Drawing.Point(386, 456);
 			this.buttonHelp.Size = new System.Drawing.Size(78, 28);
 			this.buttonHelp.Text = "Help";
 			this.buttonHelp.Click += new System.EventHandler(this.buttonHelp_Click);
-			this.button2.Location = new System.Drawing.Point(470, 456);
-			this.button2.Size = new System.Drawing.Size(78, 28);
-			this.button2.Text = "About";
-			this.button2.Click += new System.EventHandler(this.button2_Click);
+			this.buttonAbout.Location = new System.Drawing.Point(470, 456);
+			this.buttonAbout.Size = new System.Drawing.Size(78, 28);
+			this.buttonAbout.Text = "About";
+			this.buttonAbout.Click += new System.EventHandler(this.buttonAbout_Click);
 			this.buttonBuy.Location = new System.Drawing.Point(554, 456);
 			this.buttonBuy.Size = new System.Drawing.Size(78, 28);
 			this.buttonBuy.Text = "Buy";
@@ -452,7 +452,7 @@ namespace PDFSplitMerge
 			this.timerFileCheck.Interval = 3000;
 			this.timerFileCheck.Tick += new System.EventHandler(this.timerFileCheck_Tick);
 			this.timerRestartPool.Interval = 60000;
-			this.timerRestartPool.Tick += new System.EventHandler(this.timer2_Tick);
+			this.timerRestartPool.Tick += new System.EventHandler(this.timerRestartPool_Tick);
 			//
 			// notifyIcon1 and its tray menu
 			//
@@ -482,9 +482,9 @@ namespace PDFSplitMerge
 			this.ClientSize = new System.Drawing.Size(640, 492);
 			this.Controls.Add(this.tabControl1);
 			this.Controls.Add(this.buttonRestore);
-			this.Controls.Add(this.buttonMinimuze);
+			this.Controls.Add(this.buttonMinimize);
 			this.Controls.Add(this.buttonHelp);
-			this.Controls.Add(this.button2);
+			this.Controls.Add(this.buttonAbout);
 			this.Controls.Add(this.buttonBuy);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
@@ -492,7 +492,7 @@ namespace PDFSplitMerge
 			this.Load += new System.EventHandler(this.Form1_Load);
 			this.Shown += new System.EventHandler(this.Form1_Shown);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-			((System.ComponentModel.ISupportInitialize)(this.PR)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericPagesPerFile)).EndInit();
 			this.ResumeLayout(false);
 		}
 
@@ -521,8 +521,8 @@ namespace PDFSplitMerge
 		private System.Windows.Forms.RadioButton radioEven;
 		private System.Windows.Forms.RadioButton radioPart;
 		private System.Windows.Forms.TextBox textBoxCustom;
-		private System.Windows.Forms.Label labelPR;
-		private System.Windows.Forms.NumericUpDown PR;
+		private System.Windows.Forms.Label labelPagesPerFile;
+		private System.Windows.Forms.NumericUpDown numericPagesPerFile;
 		private System.Windows.Forms.GroupBox groupBoxOutput;
 		private System.Windows.Forms.CheckBox checkBoxOpen;
 		private System.Windows.Forms.CheckBox checkBoxSeparateFolder;
@@ -570,9 +570,9 @@ namespace PDFSplitMerge
 		private System.Windows.Forms.Button btnOpenOutDir;
 		private System.Windows.Forms.Button btnHotDir_Help;
 		private System.Windows.Forms.Button buttonRestore;
-		private System.Windows.Forms.Button buttonMinimuze;
+		private System.Windows.Forms.Button buttonMinimize;
 		private System.Windows.Forms.Button buttonHelp;
-		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button buttonAbout;
 		private System.Windows.Forms.Button buttonBuy;
 		private System.Windows.Forms.Timer timerHotDir;
 		private System.Windows.Forms.Timer timerFileCheck;

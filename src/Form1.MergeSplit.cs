@@ -240,7 +240,8 @@ namespace PDFSplitMerge
 
 	
 		/// <summary>
-		/// Splits each listed file into chunks of PR.Value pages and writes one PDF per chunk.
+		/// Splits each listed file into chunks of numericPagesPerFile.Value pages and writes one PDF
+		/// per chunk.
 		/// </summary>
 		private void SplitByPageCount()
 		{
@@ -262,13 +263,13 @@ namespace PDFSplitMerge
 			progressBar1.Value=0;
 			
 
-			// i is the 0-based first page of each chunk. With PR.Value 3 and 7 pages, the chunks
-			// start at 0, 3 and 6, and the last chunk holds one page.
-			for (int i = 0; i < pagecount; i=i+Convert.ToInt32(PR.Value))
+			// i is the 0-based first page of each chunk. With numericPagesPerFile.Value 3 and 7
+			// pages, the chunks start at 0, 3 and 6, and the last chunk holds one page.
+			for (int i = 0; i < pagecount; i=i+Convert.ToInt32(numericPagesPerFile.Value))
 			{
 				PdfSharp.Pdf.PdfDocument outputdoc = new PdfSharp.Pdf.PdfDocument();
 				k=i;
-				for (;k<(i+Convert.ToInt32(PR.Value));k++)
+				for (;k<(i+Convert.ToInt32(numericPagesPerFile.Value));k++)
 				{
 					// This stops the final, shorter chunk at the end of the document.
 					if (k<inputdoc.PageCount)

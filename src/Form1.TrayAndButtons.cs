@@ -33,7 +33,7 @@ namespace PDFSplitMerge
         /// Both branches hide the form to the tray. Only hot-directory mode also starts the polling
         /// timers.
         /// </summary>
-        private void buttonMinimuze_Click(object sender, EventArgs e)
+        private void buttonMinimize_Click(object sender, EventArgs e)
         {
             // Under Mono a form hidden in the tray gets no FormClosing from Application.Exit, so
             // the settings that the restarted instance loads are saved here.
@@ -114,7 +114,7 @@ namespace PDFSplitMerge
         /// Fires while minimized in hot-directory mode. Once the input folder holds no files, the
         /// app closes and starts a new instance from its own startup folder.
         /// </summary>
-        private void timer2_Tick(object sender, EventArgs e)
+        private void timerRestartPool_Tick(object sender, EventArgs e)
         {
             int pdfFileAvailable = 0;
             // Without the input folder there is nothing to watch, and Directory.GetFiles would
@@ -144,15 +144,15 @@ namespace PDFSplitMerge
         /// <param name="e">EventArgs, but not used</param>
         private void checkBoxOpen_CheckedChanged(object sender, EventArgs e)
         {
-            RegistryKey regkey, keyHKLM;
+            RegistryKey regkey, keyHKCU;
 
-            keyHKLM = Microsoft.Win32.Registry.CurrentUser;
+            keyHKCU = Microsoft.Win32.Registry.CurrentUser;
             // Opens the key writable, because SetValue fails on a read-only handle. The key is
             // created when it does not exist yet.
-            regkey = keyHKLM.OpenSubKey(@"Software\CYDADOR", true);
+            regkey = keyHKCU.OpenSubKey(@"Software\CYDADOR", true);
             if (regkey == null)
             {
-                regkey = keyHKLM.CreateSubKey(@"Software\CYDADOR");
+                regkey = keyHKCU.CreateSubKey(@"Software\CYDADOR");
             }
             if (checkBoxOpen.Checked)
             {
@@ -173,13 +173,13 @@ namespace PDFSplitMerge
         /// <param name="e">EventArgs, but not used</param>
         private void checkBoxSeparateFolder_CheckedChanged(object sender, EventArgs e)
         {
-            RegistryKey regkey, keyHKLM;
+            RegistryKey regkey, keyHKCU;
 
-            keyHKLM = Microsoft.Win32.Registry.CurrentUser;
-            regkey = keyHKLM.OpenSubKey(@"Software\CYDADOR", true);
+            keyHKCU = Microsoft.Win32.Registry.CurrentUser;
+            regkey = keyHKCU.OpenSubKey(@"Software\CYDADOR", true);
             if (regkey == null)
             {
-                regkey = keyHKLM.CreateSubKey(@"Software\CYDADOR");
+                regkey = keyHKCU.CreateSubKey(@"Software\CYDADOR");
             }
             if (checkBoxSeparateFolder.Checked)
             {
@@ -192,7 +192,7 @@ namespace PDFSplitMerge
             regkey.Close();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonAbout_Click(object sender, EventArgs e)
         {
             MessageBox.Show("RalvoTec PDF Split & Merge (Trial version)\n\nVersion 1.0.1.2 (Build 1.2)\n\nThis is evaluation copy of PDF Split & Merge.\nA watermark will be added in output PDF document.", "About", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

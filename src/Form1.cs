@@ -54,7 +54,7 @@ namespace PDFSplitMerge
 		{
 			if (checkBoxHotDirectory.Checked)
 			{
-				buttonMinimuze_Click(sender, e);
+				buttonMinimize_Click(sender, e);
 			}
 		}
 
@@ -80,7 +80,7 @@ namespace PDFSplitMerge
 			radioEven.Checked = method == "Even";
 			radioPart.Checked = method == "Part";
 			textBoxCustom.Text = rk1.GetValue("Part", "").ToString();
-			PR.Value = Convert.ToDecimal(rk1.GetValue("NoPages", "1"));
+			numericPagesPerFile.Value = Convert.ToDecimal(rk1.GetValue("NoPages", "1"));
 			checkBoxMeta.Checked = RegFlag(rk1, "PropertiesCheck");
 			txtAuthor.Text = rk1.GetValue("Author", "").ToString();
 			txtTitle.Text = rk1.GetValue("Title", "").ToString();
@@ -128,7 +128,7 @@ namespace PDFSplitMerge
 			rk1.SetValue("Action", RadioSplit.Checked ? "Split" : RadioRemove.Checked ? "Remove" : "Merge");
 			rk1.SetValue("Method", radioOdd.Checked ? "Odd" : radioEven.Checked ? "Even" : radioPart.Checked ? "Part" : "All");
 			rk1.SetValue("Part", textBoxCustom.Text);
-			rk1.SetValue("NoPages", PR.Value.ToString());
+			rk1.SetValue("NoPages", numericPagesPerFile.Value.ToString());
 			rk1.SetValue("PropertiesCheck", RegFlag(checkBoxMeta.Checked));
 			rk1.SetValue("Author", txtAuthor.Text);
 			rk1.SetValue("Title", txtTitle.Text);

@@ -14,10 +14,10 @@ namespace PDFSplitMerge.Tests
 			{
 				h.Tick("checkBoxHotDirectory", "RadioSplit", "radioOdd");
 				// With no input folder yet, the restart check waits instead of failing.
-				h.Call("timer2_Tick", null, EventArgs.Empty);
+				h.Call("timerRestartPool_Tick", null, EventArgs.Empty);
 				h.Get<TextBox>("txtInputDir").Text = h.In;
 				h.Get<TextBox>("txtOutputDir").Text = h.Out;
-				h.Get<Button>("buttonMinimuze").PerformClick();
+				h.Get<Button>("buttonMinimize").PerformClick();
 				Assert.True(h.Get<Timer>("timerHotDir").Enabled);
 				h.MakePdf("a", 3);
 				h.Call("timerHotDir_Tick", null, EventArgs.Empty);

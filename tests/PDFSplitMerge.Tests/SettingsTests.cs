@@ -13,11 +13,11 @@ namespace PDFSplitMerge.Tests
 			using (Harness h = new Harness())
 			{
 				h.Tick("RadioSplit", "radioPart", "checkBoxADDSecurity", "checkBoxMeta", "checkBoxOpen");
-				h.Get<NumericUpDown>("PR").Value = 5;
+				h.Get<NumericUpDown>("numericPagesPerFile").Value = 5;
 				h.Get<Button>("buttonRestore").PerformClick();
 				Assert.True(h.Get<RadioButton>("RadioMerge").Checked);
 				Assert.True(h.Get<RadioButton>("radioAll").Checked);
-				Assert.Equal(1, h.Get<NumericUpDown>("PR").Value);
+				Assert.Equal(1, h.Get<NumericUpDown>("numericPagesPerFile").Value);
 				Assert.False(h.Get<CheckBox>("checkBoxADDSecurity").Checked);
 				Assert.False(h.Get<Panel>("panelSecurity").Enabled);
 				Assert.False(h.Get<CheckBox>("checkBoxMeta").Checked);
@@ -39,7 +39,7 @@ namespace PDFSplitMerge.Tests
 				h.Tick("RadioRemove", "radioPart", "checkBoxADDSecurity", "checkBoxRestrictions", "checkBoxPrinting", "radioLowPrinting",
 					"checkBoxHotDirectory", "checkBoxBookmark", "checkBoxCreateBookmark", "checkBoxOpen");
 				h.Get<TextBox>("textBoxCustom").Text = "2-3";
-				h.Get<NumericUpDown>("PR").Value = 4;
+				h.Get<NumericUpDown>("numericPagesPerFile").Value = 4;
 				h.Get<TextBox>("txtTitle").Text = "T";
 				h.Get<TextBox>("txtOwnerPassword").Text = "o";
 				h.Get<TextBox>("txtInputDir").Text = h.In;
@@ -52,7 +52,7 @@ namespace PDFSplitMerge.Tests
 				Assert.True(h.Get<RadioButton>("RadioRemove").Checked);
 				Assert.True(h.Get<RadioButton>("radioPart").Checked);
 				Assert.Equal("2-3", h.Get<TextBox>("textBoxCustom").Text);
-				Assert.Equal(4, h.Get<NumericUpDown>("PR").Value);
+				Assert.Equal(4, h.Get<NumericUpDown>("numericPagesPerFile").Value);
 				Assert.Equal("T", h.Get<TextBox>("txtTitle").Text);
 				Assert.True(h.Get<CheckBox>("checkBoxRestrictions").Checked);
 				Assert.Equal("o", h.Get<TextBox>("txtOwnerPassword").Text);

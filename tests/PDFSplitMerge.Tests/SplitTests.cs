@@ -12,7 +12,7 @@ namespace PDFSplitMerge.Tests
 			using (Harness h = new Harness())
 			{
 				h.MakePdf("a", 5);
-				h.Get<NumericUpDown>("PR").Value = 2;
+				h.Get<NumericUpDown>("numericPagesPerFile").Value = 2;
 				h.Start("RadioSplit", "radioAll");
 				string dir = Path.Combine(h.Out, "a");
 				Assert.Equal(3, Directory.GetFiles(dir).Length);
