@@ -30,7 +30,6 @@ namespace PDFSplitMerge
             try
             {
                 PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, PdfDocumentOpenMode.Import);
-                int intPageCount = document1.PageCount;
                 string[] strFind = null;
                 strFind = textBoxCustom.Text.Split(',');
                 for (int k = 0; k < document1.PageCount; k++)
@@ -127,7 +126,6 @@ namespace PDFSplitMerge
                         // Column 0 holds the password the user entered by editing the label.
                         // Column 3 holds the full path.
                         PdfDocument document1 = PdfReader.Open(listView1.Items[j].SubItems[3].Text, listView1.Items[j].SubItems[0].Text, PdfDocumentOpenMode.Import);
-                        int intPageCount = document1.PageCount;
                         string[] strFind = null;
                         strFind = textBoxCustom.Text.Split(',');
                         for (int k = 0; k < document1.PageCount; k++)
@@ -329,12 +327,8 @@ namespace PDFSplitMerge
                         // The file is read as text, and only the resource names are counted; page
                         // content is not rendered. A page with vector drawing only and no font or
                         // image resource is still counted as blank.
-                        Regex newExp = new Regex(@"/Font\s*");
-                        MatchCollection matchess = newExp.Matches(contents);
-                        intFont = matchess.Count;
-                        Regex newrExp = new Regex(@"/Image\s*");
-                        MatchCollection matcher = newrExp.Matches(contents);
-                        intImage = matcher.Count;
+                        intFont = Regex.Matches(contents, @"/Font\s*").Count;
+                        intImage = Regex.Matches(contents, @"/Image\s*").Count;
 
 
                         stream.Dispose();
@@ -418,12 +412,8 @@ namespace PDFSplitMerge
                                 FileStream stream = new FileStream(readpath, FileMode.Open, FileAccess.Read);
                                 StreamReader doc = new StreamReader(stream);
                                 String contents = doc.ReadToEnd();
-                                Regex newExp = new Regex(@"/Font\s*");
-                                MatchCollection matchess = newExp.Matches(contents);
-                                intFont = matchess.Count;
-                                Regex newrExp = new Regex(@"/Image\s*");
-                                MatchCollection matcher = newrExp.Matches(contents);
-                                intImage = matcher.Count;
+                                intFont = Regex.Matches(contents, @"/Font\s*").Count;
+                                intImage = Regex.Matches(contents, @"/Image\s*").Count;
 
                                 stream.Dispose();
                                 doc.Dispose();
@@ -490,7 +480,7 @@ namespace PDFSplitMerge
                 {
                     // Called after the user types a password into the row label. A successful open
                     // marks the row green, and the opened document is not used any further.
-                    PdfDocument document = PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[e.Item].SubItems[3].Text, e.Label, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
+                    PdfSharp.Pdf.IO.PdfReader.Open(listView1.Items[e.Item].SubItems[3].Text, e.Label, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify);
                     listView1.Items[e.Item].ForeColor = Color.Green;
                     listView1.Items[e.Item].ImageIndex = 1;
                 }
@@ -758,14 +748,14 @@ namespace PDFSplitMerge
                     {
                         ListViewItem pdfFile = new ListViewItem("N/A");
                         pdfFile.SubItems.Add(GetNoOfPagesPDF(file).ToString());
-                        pdfFile.SubItems.Add(Path.GetFileName(file.ToString()));
-                        pdfFile.SubItems.Add(file.ToString());
+                        pdfFile.SubItems.Add(Path.GetFileName(file));
+                        pdfFile.SubItems.Add(file);
                         
                         listView1.Items.Add(pdfFile);
                         // The file is opened again only to find out whether it is protected. The
                         // password exception changes the row that was just added, which is the
                         // last item in the list.
-                        PdfDocument document12 = PdfReader.Open(file);
+                        PdfReader.Open(file);
                         Application.DoEvents();
                     }
                 }
@@ -804,7 +794,7 @@ namespace PDFSplitMerge
             DialogResult resInDir = folderBrowserDialog1.ShowDialog();
             if (resInDir == DialogResult.OK)
             {
-                txtInputDir.Text = folderBrowserDialog1.SelectedPath.ToString();
+                txtInputDir.Text = folderBrowserDialog1.SelectedPath;
             }
         }
 
@@ -826,7 +816,7 @@ namespace PDFSplitMerge
                 resOutDir = folderBrowserDialog1.ShowDialog();
                 if (resOutDir == DialogResult.OK)
                 {
-                    txtOutputDir.Text = folderBrowserDialog1.SelectedPath.ToString();
+                    txtOutputDir.Text = folderBrowserDialog1.SelectedPath;
                 }
             }
         }
@@ -926,14 +916,14 @@ namespace PDFSplitMerge
             rk1.SetValue("OldBookmark", "false");
             rk1.SetValue("NewBookmark", "false");
             // The default merge output is Untitled.pdf on the user's desktop.
-            rk1.SetValue("OutputPath", System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop).ToString() + "\\Untitled.pdf");
+            rk1.SetValue("OutputPath", System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop) + "\\Untitled.pdf");
             rk1.SetValue("Open", "false");
             rk1.SetValue("CreateFolder", "true");
 
 
             
             Reg_Load();
-            txtAuthor.Text = Environment.UserName.ToString();
+            txtAuthor.Text = Environment.UserName;
         }
 
         private void openToolStripMenuItem1_Click(object sender, EventArgs e)
