@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -10,14 +8,11 @@ using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf.Security;
 using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.Content.Objects;
-#endregion
 
 namespace PDFSplitMerge
 {
 	public partial class Form1
 	{
-		#region
-
 		/// <summary>
 		/// Splits each listed file by the comma-separated tokens in textBoxCustom. A token with a
 		/// dash, such as "3-5", becomes one output file with pages 3 to 5. A plain number, such as
@@ -871,7 +866,5 @@ namespace PDFSplitMerge
 			progressBar1.Value = 0;
 			progressBar1.Visible = false;
 		}
-
-		#endregion
 	}
 }

@@ -210,7 +210,7 @@ namespace PDFSplitMerge
             System.Diagnostics.Process.Start(Application.StartupPath + "\\help.pdf");
         }
 
-        #region rubbisf -dispose and initcomponent
+        #region Dispose
 
         /// <summary>
         /// Clean up any resources being used.
